@@ -116,7 +116,8 @@ public class LevelScene
 
     public void Run(float seconds)
     {
-        for (int i = 0; i < System.Math.Round(seconds / step); i++)
+        int frames = (int)System.Math.Round(seconds / step);
+        for (int i = 0; i < frames; i++)
         {
             EngineLoop.Frame(step);
         }
@@ -125,14 +126,7 @@ public class LevelScene
     // The car or trailer in play.
     public GameObject Cargo()
     {
-        foreach (GameObject go in gameplay.cars)
-        {
-            if (go.activeSelf)
-            {
-                return go;
-            }
-        }
-        return System.Array.Find(gameplay.trailer, go => go.activeSelf);
+        return System.Array.Find(gameplay.cars, go => go.activeSelf) ?? System.Array.Find(gameplay.trailer, go => go.activeSelf);
     }
 
     // What the player would see.
