@@ -181,8 +181,7 @@ public class CarCollision : MonoBehaviour
         obj.truckcol.SetActive(false);
         obj.cars[obj1.t].GetComponent<RCC_CarControllerV3>().enabled = false;
 
-        // Index 0 is used here, while the freeze elsewhere uses inappurchase.count.
-        obj.truck[0].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+        obj.truck[inappurchase.count].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
     }
 
     IEnumerator Parkend()
