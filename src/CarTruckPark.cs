@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CarTruckPark : MonoBehaviour
 {
-    Gameplay obj;
+    Gameplay gameplay;
 
     public int level;
 
@@ -30,7 +30,7 @@ public class CarTruckPark : MonoBehaviour
 	void Start ()
     {
 
-        obj = FindObjectOfType(typeof(Gameplay)) as Gameplay;
+        gameplay = FindObjectOfType(typeof(Gameplay)) as Gameplay;
 
         // With no saved key this reads 0, which matches no level branch, so nothing is placed.
         level = PlayerPrefs.GetInt("CurrentLevel");
@@ -45,12 +45,12 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count==0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position; 
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position; 
                 // Rotate adds to the current rotation, so these angles assume the objects still
                 // have their scene rotation when Start runs.
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
-                obj.cars1[0].transform.position =  pickpos[0].transform.position;
-                obj.cars1[0].transform.Rotate(0, -215, 0);
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
+                gameplay.cars1[0].transform.position =  pickpos[0].transform.position;
+                gameplay.cars1[0].transform.Rotate(0, -215, 0);
 
                 startpark.transform.position = truckparkcol[0].transform.position;
                 startpark.transform.Rotate(0, 0, 70);
@@ -61,19 +61,19 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[9].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.cars[0].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[0].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 // t selects the car in cars/cars1 that CarCollision freezes and parents; it has to
                 // match the cars1 and cars indices used in this branch.
                 t = 0;
-                obj.t_var = 0;
-                obj.MyTimer = 180;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 180;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 180;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 180;
+                StartCoroutine(gameplay.TruckCar());
             }
         }
 
@@ -83,10 +83,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[4].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -260, 0);
-                obj.cars1[1].transform.position =  pickpos[4].transform.position;
-                obj.cars1[1].transform.Rotate(0, -215, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[4].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -260, 0);
+                gameplay.cars1[1].transform.position =  pickpos[4].transform.position;
+                gameplay.cars1[1].transform.Rotate(0, -215, 0);
 
                 startpark.transform.position = truckparkcol[4].transform.position;
                 startpark.transform.Rotate(0, 0, 70);
@@ -97,17 +97,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[10].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.cars[1].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[1].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 1;
-                obj.t_var = 0;
-                obj.MyTimer = 210;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 210;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 210;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 210;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -119,10 +119,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
-                obj.cars1[2].transform.position =  pickpos[7].transform.position;
-                obj.cars1[2].transform.Rotate(0, -230, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
+                gameplay.cars1[2].transform.position =  pickpos[7].transform.position;
+                gameplay.cars1[2].transform.Rotate(0, -230, 0);
 
                 startpark.transform.position = truckparkcol[5].transform.position;
                 startpark.transform.Rotate(0, 0, 50);
@@ -133,17 +133,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[1].transform.position;
                 endpark.transform.Rotate(0, 0, 128);
 
-                obj.cars[2].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[2].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 2;
-                obj.t_var = 0;
-                obj.MyTimer = 240;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 240;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 240;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 240;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -155,10 +155,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
-                obj.cars1[3].transform.position =  pickpos[0].transform.position;
-                obj.cars1[3].transform.Rotate(0, -215, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
+                gameplay.cars1[3].transform.position =  pickpos[0].transform.position;
+                gameplay.cars1[3].transform.Rotate(0, -215, 0);
 
                 startpark.transform.position = truckparkcol[0].transform.position;
                 startpark.transform.Rotate(0, 0, 70);
@@ -169,17 +169,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[4].transform.position;
                 endpark.transform.Rotate(0, 0, 128);
 
-                obj.cars[3].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[3].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 3;
-                obj.t_var = 0;
-                obj.MyTimer = 225;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 225;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 225;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 225;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -191,10 +191,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -325, 0);
-                obj.cars1[4].transform.position =  pickpos[4].transform.position;
-                obj.cars1[4].transform.Rotate(0, -215, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -325, 0);
+                gameplay.cars1[4].transform.position =  pickpos[4].transform.position;
+                gameplay.cars1[4].transform.Rotate(0, -215, 0);
 
                 startpark.transform.position = truckparkcol[4].transform.position;
                 startpark.transform.Rotate(0, 0, 70);
@@ -205,17 +205,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[8].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.cars[4].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[4].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 4;
-                obj.t_var = 0;
-                obj.MyTimer = 240;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 240;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 240;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 240;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -229,27 +229,27 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 1)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0,  -330, 0);
-                obj.trailer1[1].transform.position =  pickpos[2].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0,  -330, 0);
+                gameplay.trailer1[1].transform.position =  pickpos[2].transform.position;
 
 
 
                 endpark.transform.position = droppos[11].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.trailer[1].SetActive(true);
+                gameplay.trailer[1].SetActive(true);
 
                 // Trailer branches always use trailer slot 1, so t is 1 to match it.
                 t = 1;
-                obj.t_var = 0;
-                obj.MyTimer = 180;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 180;
             }
 
             else if (inappurchase.count == 0)
             {
-                obj.MyTimer = 180;
-                StartCoroutine(obj.TruckTrailer());
+                gameplay.MyTimer = 180;
+                StartCoroutine(gameplay.TruckTrailer());
             }
         }
 
@@ -260,10 +260,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
-                obj.cars1[5].transform.position =  pickpos[0].transform.position;
-                obj.cars1[5].transform.Rotate(0, -215, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
+                gameplay.cars1[5].transform.position =  pickpos[0].transform.position;
+                gameplay.cars1[5].transform.Rotate(0, -215, 0);
 
                 startpark.transform.position = truckparkcol[0].transform.position;
                 startpark.transform.Rotate(0, 0, 70);
@@ -274,17 +274,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[7].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.cars[5].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[5].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 5;
-                obj.t_var = 0;
-                obj.MyTimer = 210;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 210;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 210;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 210;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -296,10 +296,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
-                obj.cars1[6].transform.position =  pickpos[7].transform.position;
-                obj.cars1[6].transform.Rotate(0, -230, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
+                gameplay.cars1[6].transform.position =  pickpos[7].transform.position;
+                gameplay.cars1[6].transform.Rotate(0, -230, 0);
 
                 startpark.transform.position = truckparkcol[5].transform.position;
                 startpark.transform.Rotate(0, 0, 50);
@@ -310,17 +310,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[4].transform.position;
                 endpark.transform.Rotate(0, 0, 128);
 
-                obj.cars[6].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[6].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 6;
-                obj.t_var = 0;
-                obj.MyTimer = 225;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 225;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 225;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 225;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -332,27 +332,27 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 1)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
                 // -370 degrees turns the same as -10.
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -370, 0);
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -370, 0);
 
-                obj.trailer1[1].transform.position =  pickpos[5].transform.position;
+                gameplay.trailer1[1].transform.position =  pickpos[5].transform.position;
 
 
                 endpark.transform.position = droppos[11].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.trailer[1].SetActive(true);
+                gameplay.trailer[1].SetActive(true);
 
                 t = 1;
-                obj.t_var = 0;
-                obj.MyTimer = 165;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 165;
             }
 
             else if (inappurchase.count == 0)
             {
-                obj.MyTimer = 165;
-                StartCoroutine(obj.TruckTrailer());
+                gameplay.MyTimer = 165;
+                StartCoroutine(gameplay.TruckTrailer());
             }
         }
 
@@ -362,10 +362,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
-                obj.cars1[7].transform.position =  pickpos[7].transform.position;
-                obj.cars1[7].transform.Rotate(0, -230, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
+                gameplay.cars1[7].transform.position =  pickpos[7].transform.position;
+                gameplay.cars1[7].transform.Rotate(0, -230, 0);
 
                 startpark.transform.position = truckparkcol[5].transform.position;
                 startpark.transform.Rotate(0, 0, 50);
@@ -376,17 +376,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[10].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.cars[7].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[7].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 7;
-                obj.t_var = 0;
-                obj.MyTimer = 300;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 300;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 300;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 300;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -397,10 +397,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[4].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -260, 0);
-                obj.cars1[8].transform.position =  pickpos[4].transform.position;
-                obj.cars1[8].transform.Rotate(0, -215, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[4].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -260, 0);
+                gameplay.cars1[8].transform.position =  pickpos[4].transform.position;
+                gameplay.cars1[8].transform.Rotate(0, -215, 0);
 
                 startpark.transform.position = truckparkcol[4].transform.position;
                 startpark.transform.Rotate(0, 0, 70);
@@ -411,17 +411,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[10].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.cars[8].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[8].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 8;
-                obj.t_var = 0;
-                obj.MyTimer = 195;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 195;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 195;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 195;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -432,12 +432,12 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 1)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[4].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -270, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[4].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -270, 0);
 
-                obj.trailer1[1].transform.position =  pickpos[11].transform.position;
+                gameplay.trailer1[1].transform.position =  pickpos[11].transform.position;
 
-                obj.trailer1[1].transform.Rotate(0, 130, 0);
+                gameplay.trailer1[1].transform.Rotate(0, 130, 0);
 
                 endpark.transform.position = droppos[3].transform.position;
 
@@ -446,17 +446,17 @@ public class CarTruckPark : MonoBehaviour
 
               
 
-                obj.trailer[1].SetActive(true);
+                gameplay.trailer[1].SetActive(true);
 
                 t = 1;
-                obj.t_var = 0;
-                obj.MyTimer = 165;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 165;
             }
 
             else if (inappurchase.count == 0)
             {
-                obj.MyTimer = 165;
-                StartCoroutine(obj.TruckTrailer());
+                gameplay.MyTimer = 165;
+                StartCoroutine(gameplay.TruckTrailer());
             }
         }
 
@@ -467,10 +467,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
-                obj.cars1[9].transform.position =  pickpos[7].transform.position;
-                obj.cars1[9].transform.Rotate(0, -230, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
+                gameplay.cars1[9].transform.position =  pickpos[7].transform.position;
+                gameplay.cars1[9].transform.Rotate(0, -230, 0);
 
                 startpark.transform.position = truckparkcol[5].transform.position;
                 startpark.transform.Rotate(0, 0, 50);
@@ -481,17 +481,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[1].transform.position;
                 endpark.transform.Rotate(0, 0, 128);
 
-                obj.cars[9].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[9].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 9;
-                obj.t_var = 0;
-                obj.MyTimer = 210;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 210;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 210;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 210;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -503,12 +503,12 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
                 // Level 14 reuses car slot 3 and the layout of level 4, with a different time
                 // limit.
-                obj.cars1[3].transform.position =  pickpos[0].transform.position;
-                obj.cars1[3].transform.Rotate(0, -215, 0);
+                gameplay.cars1[3].transform.position =  pickpos[0].transform.position;
+                gameplay.cars1[3].transform.Rotate(0, -215, 0);
 
                 startpark.transform.position = truckparkcol[0].transform.position;
                 startpark.transform.Rotate(0, 0, 70);
@@ -519,17 +519,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[4].transform.position;
                 endpark.transform.Rotate(0, 0, 128);
 
-                obj.cars[3].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[3].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 3;
-                obj.t_var = 0;
-                obj.MyTimer = 210;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 210;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 210;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 210;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -541,12 +541,12 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 1)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -330, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -330, 0);
 
-                obj.trailer1[1].transform.position =  pickpos[11].transform.position;
+                gameplay.trailer1[1].transform.position =  pickpos[11].transform.position;
 
-                obj.trailer1[1].transform.Rotate(0, 130, 0);
+                gameplay.trailer1[1].transform.Rotate(0, 130, 0);
 
                 endpark.transform.position = droppos[6].transform.position;
 
@@ -555,17 +555,17 @@ public class CarTruckPark : MonoBehaviour
 
 
 
-                obj.trailer[1].SetActive(true);
+                gameplay.trailer[1].SetActive(true);
 
                 t = 1;
-                obj.t_var = 0;
-                obj.MyTimer = 180;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 180;
             }
 
             else if (inappurchase.count == 0)
             {
-                obj.MyTimer = 180;
-                StartCoroutine(obj.TruckTrailer());
+                gameplay.MyTimer = 180;
+                StartCoroutine(gameplay.TruckTrailer());
             }
         }
 
@@ -576,10 +576,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
-                obj.cars1[4].transform.position =  pickpos[4].transform.position;
-                obj.cars1[4].transform.Rotate(0, -215, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
+                gameplay.cars1[4].transform.position =  pickpos[4].transform.position;
+                gameplay.cars1[4].transform.Rotate(0, -215, 0);
 
                 startpark.transform.position = truckparkcol[4].transform.position;
                 startpark.transform.Rotate(0, 0, 70);
@@ -590,17 +590,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[8].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.cars[4].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[4].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 4;
-                obj.t_var = 0;
-                obj.MyTimer = 210;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 210;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 210;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 210;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -611,10 +611,10 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
-                obj.cars1[5].transform.position =  pickpos[0].transform.position;
-                obj.cars1[5].transform.Rotate(0, -215, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -145, 0);
+                gameplay.cars1[5].transform.position =  pickpos[0].transform.position;
+                gameplay.cars1[5].transform.Rotate(0, -215, 0);
 
                 startpark.transform.position = truckparkcol[0].transform.position;
                 startpark.transform.Rotate(0, 0, 70);
@@ -625,17 +625,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[7].transform.position;
                 endpark.transform.Rotate(0, 0, 143);
 
-                obj.cars[5].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[5].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 5;
-                obj.t_var = 0;
-                obj.MyTimer = 195;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 195;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 195;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 195;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -647,12 +647,12 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 1)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -370, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -370, 0);
 
-                obj.trailer1[1].transform.position =  pickpos[11].transform.position;
+                gameplay.trailer1[1].transform.position =  pickpos[11].transform.position;
 
-                obj.trailer1[1].transform.Rotate(0, 130, 0);
+                gameplay.trailer1[1].transform.Rotate(0, 130, 0);
 
                 endpark.transform.position = droppos[3].transform.position;
 
@@ -661,17 +661,17 @@ public class CarTruckPark : MonoBehaviour
 
 
 
-                obj.trailer[1].SetActive(true);
+                gameplay.trailer[1].SetActive(true);
 
                 t = 1;
-                obj.t_var = 0;
-                obj.MyTimer = 165;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 165;
             }
 
             else if (inappurchase.count == 0)
             {
-                obj.MyTimer = 165;
-                StartCoroutine(obj.TruckTrailer());
+                gameplay.MyTimer = 165;
+                StartCoroutine(gameplay.TruckTrailer());
             }
         }
 
@@ -682,12 +682,12 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 0)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[2].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -190, 0);
                 // Level 19 reuses car slot 8, also used by level 11, at the spawn points of level
                 // 8.
-                obj.cars1[8].transform.position =  pickpos[7].transform.position;
-                obj.cars1[8].transform.Rotate(0, -230, 0);
+                gameplay.cars1[8].transform.position =  pickpos[7].transform.position;
+                gameplay.cars1[8].transform.Rotate(0, -230, 0);
 
                 startpark.transform.position = truckparkcol[5].transform.position;
                 startpark.transform.Rotate(0, 0, 50);
@@ -698,17 +698,17 @@ public class CarTruckPark : MonoBehaviour
                 endpark.transform.position = droppos[4].transform.position;
                 endpark.transform.Rotate(0, 0, 128);
 
-                obj.cars[8].SetActive(true);
-                obj.startpark.SetActive(true); //enable co cart start park object
+                gameplay.cars[8].SetActive(true);
+                gameplay.startpark.SetActive(true); //enable co cart start park object
                 t = 8;
-                obj.t_var = 0;
-                obj.MyTimer = 210;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 210;
             }
 
             else if (inappurchase.count == 1)
             {
-                obj.MyTimer = 210;
-                StartCoroutine(obj.TruckCar());
+                gameplay.MyTimer = 210;
+                StartCoroutine(gameplay.TruckCar());
 
             }
         }
@@ -720,12 +720,12 @@ public class CarTruckPark : MonoBehaviour
 
             if (inappurchase.count == 1)
             {
-                obj.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
-                obj.trucks1[inappurchase.count].transform.Rotate(0, -330, 0);
+                gameplay.trucks1[inappurchase.count].transform.position =  truckpos[0].transform.position;
+                gameplay.trucks1[inappurchase.count].transform.Rotate(0, -330, 0);
 
-                obj.trailer1[1].transform.position =  pickpos[11].transform.position;
+                gameplay.trailer1[1].transform.position =  pickpos[11].transform.position;
 
-                obj.trailer1[1].transform.Rotate(0, 130, 0);
+                gameplay.trailer1[1].transform.Rotate(0, 130, 0);
 
                 endpark.transform.position = droppos[7].transform.position;
 
@@ -734,17 +734,17 @@ public class CarTruckPark : MonoBehaviour
 
                
 
-                obj.trailer[1].SetActive(true);
+                gameplay.trailer[1].SetActive(true);
 
                 t = 1;
-                obj.t_var = 0;
-                obj.MyTimer = 300;
+                gameplay.t_var = 0;
+                gameplay.MyTimer = 300;
             }
 
             else if (inappurchase.count == 0)
             {
-                obj.MyTimer = 300;
-                StartCoroutine(obj.TruckTrailer());
+                gameplay.MyTimer = 300;
+                StartCoroutine(gameplay.TruckTrailer());
             }
         }
     }
