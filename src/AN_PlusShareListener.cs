@@ -4,11 +4,10 @@ public class AN_PlusShareListener : MonoBehaviour {
 
 
 	public delegate void PlusShareCallback(AN_PlusShareResult result);
-	private static PlusShareCallback md;
 	/// <summary>
 	/// A no-op default lets results arriving before attachment be dropped quietly.
 	/// </summary>
-	private PlusShareCallback builderCallback = delegate(AN_PlusShareResult a) {};
+	private PlusShareCallback builderCallback = delegate {};
 	
 
 	public void AttachBuilderCallback(PlusShareCallback callback) {
@@ -17,10 +16,7 @@ public class AN_PlusShareListener : MonoBehaviour {
 
 	void OnPlusShareCallback(string res) {
 		// Throws FormatException unless res is "true" or "false", in any case.
-		bool val = bool.Parse(res);
-
-		AN_PlusShareResult result = new AN_PlusShareResult(val);
-		builderCallback (result);
+		builderCallback (new AN_PlusShareResult(bool.Parse(res)));
 	}
 
 }

@@ -31,8 +31,7 @@ public class CarCollision : MonoBehaviour
     {
         if (gameplay.parkcheck == true)
         {
-            GameObject a = GameObject.Find("Item[Button](Clone)");
-            Destroy(a);
+            Destroy(GameObject.Find("Item[Button](Clone)"));
 
             // Boarding phase: while parkcheck is set the truck is frozen and the bar grows by 0.04
             // per frame, then the truck is released and parkcheck cleared.
